@@ -64,6 +64,9 @@ public class Store : MonoBehaviour
 		buymegaPack=GUIItils.FindAndFit("pack6_buy");
 		buyultraPack=GUIItils.FindAndFit("pack7_buy");
 		buyhugePack=GUIItils.FindAndFit("pack8_buy");
+		checkLocks();
+		Prime31.GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
+		Prime31.GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
 		
 		
 		iTween.MoveTo(storeTitle.gameObject,iTween.Hash("y",0.84f,"time",1.5f));
@@ -156,6 +159,12 @@ public class Store : MonoBehaviour
 	
 	void queryInventoryFailedEvent( string error)
 	{
+	}
+
+	void OnDestroy()
+	{
+		Prime31.GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+		Prime31.GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
 	}
 
 	void Update()

@@ -62,8 +62,8 @@ private	GameObject Playareacontrols;
 	
 		UpgradeNoww=GUIItils.FindAndFit("upragdebtn");
 		
-		AchiGui = GUIUtils.FindAndFit("AchivGui");
-		leadrGui = GUIUtils.FindAndFit("LeadrBoardGUI");
+		AchiGui = GUIItils.FindAndFit("AchivGui");
+		leadrGui = GUIItils.FindAndFit("LeadrBoardGUI");
 		PromiseAdsManager.Instance.ShowAd(GameState.LEVEL_COMPLETE);
 		
 		Invoke("addDelayLCompl",1f);
@@ -113,6 +113,7 @@ void loadonclick(Vector2 position){
 		}
 		if(UpgradeNoww.GetScreenRect().Contains(position)) 
 		{
+			showupgradefromtry=true;
 			Loading.loadNow=false;
 			Loading.levelName="NewMenu";
 			Application.LoadLevel("loading");
