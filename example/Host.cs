@@ -200,7 +200,7 @@ public static class Host
         garage.unlockpopUp = new GameObject("UnlockPopup", page);
         Texture("unlockbackgroundPop", garage.unlockpopUp);
         Texture("unlockedcloadPopup", garage.unlockpopUp, 0.6f, 0.05f);
-        garage.AllCars = Enumerable.Range(0, 15).Select(i => new GameObject("car" + i)).ToArray();
+        garage.AllCars = Enumerable.Range(0, 16).Select(i => new GameObject("car" + i)).ToArray();
     }
 
     static void RaceScene()

@@ -128,6 +128,8 @@ public class MenuPage : MonoBehaviour
             carPaint.IsVehiclesBuyed[13] = 1;
         if (PlayerPrefs.GetString(gameEnum.car14) == "true")
             carPaint.IsVehiclesBuyed[14] = 1;
+        if (PlayerPrefs.GetString(gameEnum.car15) == "true")
+            carPaint.IsVehiclesBuyed[15] = 1;
 //COLOURS
         if (PlayerPrefs.GetString(gameEnum.Paint0) == "true")
             carPaint.IsColorBuyed[0] = 1;

@@ -96,9 +96,9 @@ public class GameTests
     [Fact]
     public void NextStopsAtTheLastCar()
     {
-        string output = Play(ToGarage + string.Concat(Enumerable.Repeat("click UpgradeNext\nwait 1.3\n", 15)) + "show\n");
+        string output = Play(ToGarage + string.Concat(Enumerable.Repeat("click UpgradeNext\nwait 1.3\n", 16)) + "show\n");
         Assert.DoesNotContain("UpgradeNext", Shown(output)[0]);
-        Assert.Contains("label: Bhondazuki Ht \n", output);
+        Assert.Contains("label: Genegalli Gt A2\n", output);
     }
 
     [Fact]
@@ -115,6 +115,14 @@ public class GameTests
         Assert.Contains("car1=true\n", Prefs);
 
         output = Play(ToGarage + "click UpgradeNext\nwait 1.5\nshow\n");
+        Assert.Contains("UpgradeContinue", Shown(output)[0]);
+
+        // The last car, index 15, is saved and restored like the others.
+        string toLastCar = ToGarage + string.Concat(Enumerable.Repeat("click UpgradeNext\nwait 1.3\n", 15));
+        Prefs = "TotalCoins=45000\n";
+        Play(toLastCar + "click UpgradeBuy\n");
+        Assert.Contains("car15=true\n", Prefs);
+        output = Play(toLastCar + "show\n");
         Assert.Contains("UpgradeContinue", Shown(output)[0]);
     }
 

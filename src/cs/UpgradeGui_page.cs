@@ -361,6 +361,9 @@ public class UpgradeGui_page : carPaint {
 					if (CarCount == 14) {
 						PlayerPrefs.SetString (gameEnum.car14, "true");
 					}
+					if (CarCount == 15) {
+						PlayerPrefs.SetString (gameEnum.car15, "true");
+					}
 					unlockpopUp.SetActive(true);
 					popupshowing = true;
 				}
