@@ -46,7 +46,7 @@ private	GameObject Playareacontrols;
 		mee=this;
 		runonce=true;
 		fromfail=true;
-		fbBtns = GUIItils.FindAndFit("facebooks");
+		fbBtns = GUIUtils.FindAndFit("facebooks");
 		
 		showupgradefromtry=false;
 		
@@ -60,10 +60,10 @@ private	GameObject Playareacontrols;
 		MoreGui.pixelInset=new Rect(0f,Screen.height/200,Screen.width/15,Screen.width/15);
 		tryfade.pixelInset=new Rect(0f,Screen.height/200,Screen.width/10,Screen.width/15);
 	
-		UpgradeNoww=GUIItils.FindAndFit("upragdebtn");
+		UpgradeNoww=GUIUtils.FindAndFit("upragdebtn");
 		
-		AchiGui = GUIItils.FindAndFit("AchivGui");
-		leadrGui = GUIItils.FindAndFit("LeadrBoardGUI");
+		AchiGui = GUIUtils.FindAndFit("AchivGui");
+		leadrGui = GUIUtils.FindAndFit("LeadrBoardGUI");
 		PromiseAdsManager.Instance.ShowAd(GameState.LEVEL_COMPLETE);
 		
 		Invoke("addDelayLCompl",1f);

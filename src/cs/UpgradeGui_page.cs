@@ -77,7 +77,7 @@ public class UpgradeGui_page : carPaint {
 		UpgradeRims.pixelInset = new Rect (0, 0, Screen.width / 5.7f ,Screen.height / 5.3f);
 		UpgradeVinyls.pixelInset = new Rect (0, 0, Screen.width / 5.7f ,Screen.height / 5.3f);
 
-		Store1s = GUIItils.FindAndFit("Store1s");
+		Store1s = GUIUtils.FindAndFit("Store1s");
 
 		UpgradeNext.pixelInset = new Rect (0, 0, Screen.width / 8 ,Screen.height / 12);
 		UpgradePrev.pixelInset = new Rect (0, 0, Screen.width / 8 ,Screen.height / 12);
@@ -91,12 +91,12 @@ public class UpgradeGui_page : carPaint {
 		CostMoney.pixelInset = new Rect (0, 0, Screen.width / 5f ,Screen.height / 5.8f);
 
 		//pop Ups
-		board = GUIItils.FindAndFit("backgroundPop");
-		close = GUIItils.FindAndFit("cloadPopup");
-		buyButton = GUIItils.FindAndFit("buyCoins");
+		board = GUIUtils.FindAndFit("backgroundPop");
+		close = GUIUtils.FindAndFit("cloadPopup");
+		buyButton = GUIUtils.FindAndFit("buyCoins");
 
-		Unlockboard = GUIItils.FindAndFit("unlockbackgroundPop");
-		Unlockclose = GUIItils.FindAndFit("unlockedcloadPopup");
+		Unlockboard = GUIUtils.FindAndFit("unlockbackgroundPop");
+		Unlockclose = GUIUtils.FindAndFit("unlockedcloadPopup");
 
 		buyPopupGroup.SetActive(false);
 		unlockpopUp.SetActive(false);

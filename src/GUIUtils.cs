@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class GUIItils
+public class GUIUtils
 {
 	// The scene's GUITextures are laid out for an 800 x 480 screen.
 	public static GUITexture FindAndFit(string name)
