@@ -221,7 +221,6 @@ public class MenuPage : MonoBehaviour
         camfollow.fromIngame = false;
         ShowTitle_mc = true;
         Hording_go = GameObject.Find("hording");
-        Material newMat = Resources.Load("Materials/bo_TITLE", typeof(Material)) as Material;
         
     }
 
