@@ -422,20 +422,20 @@ public class UpgradeGui_page : carPaint {
 					} 
 				}
 			}
-			if (Unlockclose.guiTexture.GetScreenRect().Contains(Input.mousePosition))
+			if (Unlockclose.GetScreenRect().Contains(Input.mousePosition))
 			{
 				unlockpopUp.SetActive (false);
 				print ("sam leave roon2");
 				popupshowing = false;
 			}
 
-			if (close.guiTexture.GetScreenRect().Contains(Input.mousePosition))
+			if (close.GetScreenRect().Contains(Input.mousePosition))
 			{
 				buyPopupGroup.SetActive (false);
 				popupshowing = false;
 				print ("sam leave roon2");
 			}
-			if(buyButton.guiTexture.GetScreenRect().Contains(Input.mousePosition) && popupshowing)
+			if(buyButton.GetScreenRect().Contains(Input.mousePosition) && popupshowing)
 			{
 				Loading.levelName = "store";
 				Application.LoadLevel("loading");
