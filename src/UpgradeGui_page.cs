@@ -104,7 +104,7 @@ public class UpgradeGui_page : carPaint {
 		popupshowing = false;
 
 		upgradetweening();
-		AvailMoneystr = MenuPage.TotalCoins.ToString() + "";
+		AvailMoneystr = MenuPage.TotalCoins.ToString();
 
 		costMoneystr = carPaint.VehiclePrices [CarCount] + "$";
 
@@ -304,14 +304,14 @@ public class UpgradeGui_page : carPaint {
 			{
 				if (MenuPage.TotalCoins >= carPaint.VehiclePrices [CarCount] && carPaint.IsVehiclesBuyed [CarCount] == 0) {
 					MenuPage.TotalCoins -= carPaint.VehiclePrices [CarCount];
-					PlayerPrefs.SetInt (gameEnum.TotalCoins, int.Parse (MenuPage.TotalCoins.ToString ()));
+					PlayerPrefs.SetInt (gameEnum.TotalCoins, (int)MenuPage.TotalCoins);
 					PlayerPrefs.Save ();
 					MenuPage.TotalCoins = PlayerPrefs.GetInt (gameEnum.TotalCoins);
 					ContinueGui.enabled = true;
 					UpgradeBUy.enabled = false;
 					CostMoney.enabled = false;
 					carPaint.IsVehiclesBuyed [CarCount] = 1;
-					AvailMoneystr = MenuPage.TotalCoins.ToString () + "";
+					AvailMoneystr = MenuPage.TotalCoins.ToString ();
 					if (CarCount == 0) {
 						PlayerPrefs.SetString (gameEnum.car0, "true");
 						print ("buyed 1 car");

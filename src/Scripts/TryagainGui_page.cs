@@ -174,7 +174,7 @@ void loadonclick(Vector2 position){
 			LevelScore.fontSize=Screen.width/30;
 			
 			LevelScore.text=MenuPage.TotalCoins+"";
-			PlayerPrefs.SetInt(gameEnum.TotalCoins,int.Parse(MenuPage.TotalCoins.ToString()));
+			PlayerPrefs.SetInt(gameEnum.TotalCoins,(int)MenuPage.TotalCoins);
 			PlayerPrefs.Save();
 			
 			
