@@ -166,11 +166,11 @@ void loadonclick(Vector2 position){
 			TimeBonusText.pixelOffset=new Vector2(Screen.width/1.8f,Screen.height/3);
 			TimeBonusText.text="Time Bonus               : "+ ((camfollow.displayMinutes*60+camfollow.displaySeconds)*10) +" $";
 			
-			float T0=(carControlls.mee.LevelDistance*10.0f);
-			float T1=(carControlls.mee.CloseOverTakes*50.0f);
-			float T2=(10.0f*((camfollow.displayMinutes*60.0f)+(camfollow.displaySeconds)));
+			float distanceCoins=(carControlls.mee.LevelDistance*10.0f);
+			float overtakeCoins=(carControlls.mee.CloseOverTakes*50.0f);
+			float timeCoins=(10.0f*((camfollow.displayMinutes*60.0f)+(camfollow.displaySeconds)));
 		
-			MenuPage.TotalCoins+=T0+T1+T2+carControlls.mee.levelScore;
+			MenuPage.TotalCoins+=distanceCoins+overtakeCoins+timeCoins+carControlls.mee.levelScore;
 			LevelScore.fontSize=Screen.width/30;
 			
 			LevelScore.text=MenuPage.TotalCoins+"";
