@@ -187,11 +187,11 @@ public class UpgradeGui_page : carPaint {
 
 	void relatedToTiles()
 	{
-		int window = Screen.width / 50; 
+		int tileFontSize = Screen.width / 50; 
 		for (int i = 0; i <= 8; i++) 
 		{
 			tilecost_gui [i].pixelOffset = new Vector2 (Screen.width / 22, Screen.height / 1.54f);
-			tilecost_gui [i].fontSize = window;
+			tilecost_gui [i].fontSize = tileFontSize;
 
 			if (UpgradePaintBoard.enabled) {
 				tilecost_gui [i].text = carPaint.ColorPrices [i] + "$";
