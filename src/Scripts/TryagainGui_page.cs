@@ -33,7 +33,7 @@ private	GameObject Playareacontrols;
 
 
 	
-	GUITexture UpgradeNoww;
+	GUITexture UpgradeNow;
 	
 	public static bool showupgradefromtry;
 	
@@ -60,7 +60,7 @@ private	GameObject Playareacontrols;
 		MoreGui.pixelInset=new Rect(0f,Screen.height/200,Screen.width/15,Screen.width/15);
 		tryfade.pixelInset=new Rect(0f,Screen.height/200,Screen.width/10,Screen.width/15);
 	
-		UpgradeNoww=GUIUtils.FindAndFit("upragdebtn");
+		UpgradeNow=GUIUtils.FindAndFit("upragdebtn");
 		
 		AchiGui = GUIUtils.FindAndFit("AchivGui");
 		leadrGui = GUIUtils.FindAndFit("LeadrBoardGUI");
@@ -111,7 +111,7 @@ void loadonclick(Vector2 position){
 			Application.LoadLevel("loading");
 		print("tryMeny");
 		}
-		if(UpgradeNoww.GetScreenRect().Contains(position)) 
+		if(UpgradeNow.GetScreenRect().Contains(position)) 
 		{
 			showupgradefromtry=true;
 			Loading.loadNow=false;
